@@ -52,21 +52,29 @@ namespace WoDalmanac.Data
         }
 
         /// <summary>
-        /// Returns null when the file is absent. Expects deflate-compressed input, so a file saved
-        /// with compress set to false will not load.
+        /// Returns null when the file is absent. Expects deflate-compressed input unless compress
+        /// is false, as for a file saved with compress set to false.
         /// </summary>
-        public static GeoData Load(string filename)
+        public static GeoData Load(string filename, bool compress = true)
         {
             if (!File.Exists(filename))
                 return null;
 
             using (FileStream file = new FileStream(filename, FileMode.Open))
-            using (DeflateStream stream = new DeflateStream(file, CompressionMode.Decompress))
+            using (Stream stream = compress ? new DeflateStream(file, CompressionMode.Decompress) : (Stream)file)
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(GeoData));
                 return (GeoData)serializer.Deserialize(stream);
             }
         }
+    }
+
+    public class City
+    {
+    }
+
+    public class Country
+    {
     }
 
     public class TimeZone
