@@ -61,7 +61,7 @@ namespace WoDalmanac.Data
                 return null;
 
             using (FileStream file = new FileStream(filename, FileMode.Open))
-            using (Stream stream = compress ? new DeflateStream(file, CompressionMode.Decompress) : (Stream)file)
+            using (Stream stream = compress ? new DeflateStream(file, CompressionMode.Decompress) : file)
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(GeoData));
                 return (GeoData)serializer.Deserialize(stream);
